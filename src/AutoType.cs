@@ -11,9 +11,12 @@ public class AutoType : MonoBehaviour
 
 	void Start()
 	{
-		// Holds the game paused while the intro types; TypeText releases it and shows the
-		// controls.
+		// Holds the game paused while the intro types the Text's own text; TypeText releases it and
+		// shows the controls.
 		GameManager.Instance.pauseStatus = true;
+		message = GetComponent<Text>().text;
+		GetComponent<Text>().text = "";
+		StartCoroutine(TypeText());
 	}
 
 	IEnumerator TypeText()

@@ -323,12 +323,12 @@ public class Controller : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Unlike the other input handlers, this one also runs while paused.
-	/// </summary>
 	void DriveBack()
 	{
-		isDriveEnabled = false;
+		if (!isGamePaused())
+		{
+			isDriveEnabled = false;
+		}
 	}
 
 	void gameOver()
@@ -368,6 +368,7 @@ public class Controller : MonoBehaviour
     {
         GameObject.Find("MiniMapCircle").transform.localScale = new Vector3(0, 0, 0);
         gameStatus = "pause";
+        GameManager.Instance.pauseStatus = true;
         showDialog();
     }
 
@@ -434,7 +435,7 @@ public class Controller : MonoBehaviour
         Time.timeScale = 0;
     }
 	/// <summary>
-	/// The pause path opens the dialog without changing Time.timeScale.
+	/// The pause path freezes time once the dialog shows.
 	/// </summary>
 	IEnumerator ShowDialouge2()
 	{
@@ -443,6 +444,7 @@ public class Controller : MonoBehaviour
 	
         
 			dialogBox.SetActive(true);
+			Time.timeScale = 0;
 		
   
 	}

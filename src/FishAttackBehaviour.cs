@@ -43,6 +43,7 @@ public class FishAttackBehaviour : MonoBehaviour
     public GameObject spawnEnemyOnBoat;
     public GameObject bodyParts;
     public GameObject pointToBeBody;
+    Coroutine boostTimer;
 
 
     void Awake()
@@ -137,8 +138,7 @@ public class FishAttackBehaviour : MonoBehaviour
 
     /// <summary>
     /// Runs the 25 second boost: swaps to fishMat[1] and back to fishMat[0], so fishMat needs at
-    /// least two entries. Picking up a second boost while one runs starts a parallel timer, and the
-    /// first to finish ends the boost.
+    /// least two entries. A second pickup while one runs restarts the one timer.
     /// </summary>
     IEnumerator BoostOverDelay()
     {
@@ -163,7 +163,9 @@ public class FishAttackBehaviour : MonoBehaviour
        
          if (other.gameObject.tag == "Boost")
       {
-      	StartCoroutine(BoostOverDelay());
+      	if (boostTimer != null)
+      		StopCoroutine(boostTimer);
+      	boostTimer = StartCoroutine(BoostOverDelay());
       	other.gameObject.SetActive(false);
          if (soundController != null)
         {

@@ -34,11 +34,8 @@ public class GGSSettings : ScriptableObject
     public string FLURRY_API_ANDROID="FLURRY_API_ANDROID"; //flurry analytic manager
     [SerializeField]
     public string UNITY_ADS_ANDROID="UNITY_ADS_ANDROID";
-    /// <summary>
-    /// Both project id fields default to the Android ads key name, not their own.
-    /// </summary>
     [SerializeField]
-    public string UNITY_PROJECT_ID_ANDROID="UNITY_ADS_ANDROID";
+    public string UNITY_PROJECT_ID_ANDROID="UNITY_PROJECT_ID_ANDROID";
     [SerializeField]
     public string AD_UNIT_ID_ANDROID="AD_UNIT_ID_ANDROID";
     [SerializeField]
@@ -56,7 +53,7 @@ public class GGSSettings : ScriptableObject
     [SerializeField]
     public string AD_UNIT_ID_INTERSTETIAL_IOS="AD_UNIT_ID_INTERSTETIAL_IOS";
      [SerializeField]
-    public string UNITY_PROJECT_ID_IOS="UNITY_ADS_ANDROID";
+    public string UNITY_PROJECT_ID_IOS="UNITY_PROJECT_ID_IOS";
 	
 	//google analytics
 	[SerializeField]

@@ -47,9 +47,8 @@ namespace com.ootii.Collections
         /// </summary>
         public static bool Contains<T>(this T[] rArray, T rValue)
         {
-            // Calls Equals on each element, so a null element in the array throws when it is
-            // reached.
-            return Array.Exists(rArray, item => item.Equals(rValue));
+            // Null elements and a null value compare without throwing.
+            return Array.Exists(rArray, item => Equals(item, rValue));
         }
     }
 }
