@@ -94,7 +94,7 @@ public static class Level
 
         Pause hud = Add<Pause>("HUD");
         hud.upBtn = Add<Button>("Up").gameObject;
-        Add<Button>("Down");
+        GameObject down = Add<Button>("Down").gameObject;
         hud.jumpBtn = Add<Button>("Jump").gameObject;
         hud.bloodSplashImg = Obj("BloodSplash", null, false);
         hud.gameOverPanel = Obj("GameOverPanel", null, false);
@@ -105,7 +105,12 @@ public static class Level
         Add<Button>("Help").enabled = false;
         Text intro = Add<Text>("Intro");
         intro.text = "Eat to survive!";
-        intro.gameObject.AddComponent<AutoType>();
+        AutoType type = intro.gameObject.AddComponent<AutoType>();
+        type.letterPause = 0.05f;
+        // The up and down controls stay hidden until the intro has been typed.
+        type.controls = new[] { hud.upBtn, down };
+        hud.upBtn.SetActive(false);
+        down.SetActive(false);
 
         SoundController sound = Add<SoundController>("SoundController");
         sound.music = Add<AudioSource>("Music");

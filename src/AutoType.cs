@@ -21,20 +21,20 @@ public class AutoType : MonoBehaviour
 
 	IEnumerator TypeText()
 	{
-		// One letter per frame, each with the clip if set; half a second after the last, play
-		// resumes.
+		// One letter each letterPause, each with the clip if set; half a second after the last, play
+		// resumes and the controls, hidden until then, show.
 		foreach (char letter in message.ToCharArray())
 		{
 			gameObject.GetComponent<Text>().text += letter;
 			if (sound)
 				GetComponent<AudioSource>().PlayOneShot(sound);
 			yield return 0;
-			yield return new WaitForSeconds(0f);
+			yield return new WaitForSeconds(letterPause);
 		}
 		yield return new WaitForSeconds(0.5f);
 		GameManager.Instance.pauseStatus = false;
-		GameObject.Find("Up").gameObject.SetActive(true);
-		GameObject.Find("Down").gameObject.SetActive(true);
+		foreach (GameObject control in controls)
+			control.SetActive(true);
 		GameObject.Find("Joystick").GetComponent<Image>().enabled = true;
 		GameObject.Find("MobileJoystick").GetComponent<Image>().enabled = true;
 		GameObject.Find("MiniMapCircle").transform.localScale = new Vector3(1, 1, 1);

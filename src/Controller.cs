@@ -150,8 +150,8 @@ public class Controller : MonoBehaviour
         }
         print("try ");
 
-        // Stops stepping once below zero. Example: 89 gives min 1, sec 29, shown as "01:29".
-        if (LevelTime >= 0)
+        // Stops stepping at zero. Example: 89 gives min 1, sec 29, shown as "01:29".
+        if (LevelTime > 0)
         {
             LevelTime -= 1;
         }

@@ -282,7 +282,7 @@ public class FishAttackBehaviour : MonoBehaviour
             }
             // Each frame of attack overlap takes 1 health from the enemy; death switches it to a
             // trigger with a falling rigidbody and hides it after 3 seconds.
-            if (My_AnimationHandler.isAttackTrue&&other.gameObject.GetComponent<EnemyHealth>() !=null&& other.gameObject.GetComponent<EnemyHealth>().currentHealth >= 0f)
+            if (My_AnimationHandler.isAttackTrue&&other.gameObject.GetComponent<EnemyHealth>() !=null&& other.gameObject.GetComponent<EnemyHealth>().currentHealth > 0f)
             {
                 EnemyHealth_Decrease(other.gameObject);
                 if (other.gameObject.GetComponent<EnemyHealth>().currentHealth <= 0f)
@@ -307,7 +307,7 @@ public class FishAttackBehaviour : MonoBehaviour
             {
                 PlayerDeath();
             }
-            if (My_AnimationHandler.isAttackTrue && other.gameObject.GetComponent<EnemyHealth>() != null && other.gameObject.GetComponent<EnemyHealth>().currentHealth >= 0f)
+            if (My_AnimationHandler.isAttackTrue && other.gameObject.GetComponent<EnemyHealth>() != null && other.gameObject.GetComponent<EnemyHealth>().currentHealth > 0f)
             {
                 EnemyHealth_Decrease(other.gameObject);
                 if (other.gameObject.GetComponent<EnemyHealth>().currentHealth <= 0f)
@@ -549,12 +549,12 @@ public class FishAttackBehaviour : MonoBehaviour
     // 1.95 s roughly matches the flight of a launch at 10 units per second under gravity.
     yield return new WaitForSeconds(1.95f);
     gameObject.gameObject.GetComponent<Rigidbody>().useGravity=false;
-    PrevRig.constraints= RigidbodyConstraints.FreezePositionY;
+    PrevRig.constraints= RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
     gameObject.gameObject.transform.position=new Vector3(gameObject.gameObject.transform.position.x,y_posForJump,gameObject.gameObject.transform.position.z);
     pause.JumpBTnEnable();
     pause.jumpBtn.SetActive(true);
     // Y stays frozen for 0.1 s after the snap back so the restored height is not disturbed before
-    // movement resumes.
+    // movement resumes with the same constraints a button release leaves.
     yield return new WaitForSeconds(0.1f);
     PrevRig.constraints &= ~RigidbodyConstraints.FreezePositionY;
     print("after:"+gameObject.gameObject.transform.position.y);

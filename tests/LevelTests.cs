@@ -23,7 +23,7 @@ public class LevelTests
     static GameObject Build(int level)
     {
         GameObject s = Level.Build(level);
-        Level.Wait(1.2f);
+        Level.Wait(1.6f);
         return s;
     }
 
@@ -47,7 +47,7 @@ public class LevelTests
         Level.Wait(73f);
         Assert.Equal("00:15", TextOf("Timer"));
         Assert.Equal(Color.red, Find("Timer").GetComponent<Text>().color);
-        Level.Wait(14.5f);
+        Level.Wait(14f);
         Assert.False(G.gameoverStatus);
         Level.Wait(1f);
         Assert.True(G.gameoverStatus);
@@ -242,9 +242,13 @@ public class LevelTests
         Assert.True(G.pauseStatus);
         Assert.NotEqual("Eat to survive!", TextOf("Intro"));
         Assert.False(Find("Pause").GetComponent<Button>().enabled);
-        Level.Wait(1.1f);
+        Assert.False(Find("Down").activeSelf);
+        Level.Wait(0.5f);
+        Assert.NotEqual("Eat to survive!", TextOf("Intro"));
+        Level.Wait(1f);
         Assert.Equal("Eat to survive!", TextOf("Intro"));
         Assert.False(G.pauseStatus);
+        Assert.True(Find("Down").activeSelf);
         Assert.True(Find("Joystick").GetComponent<Image>().enabled);
         Assert.True(Find("Help").GetComponent<Button>().enabled);
         Assert.Equal(1f, Find("MiniMapCircle").transform.localScale.x);
@@ -280,6 +284,7 @@ public class LevelTests
         Level.Wait(1.6f);
         Assert.Equal(start, Y(shark));
         Assert.True(Find("Jump").activeSelf);
+        Assert.Equal(RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ, shark.GetComponent<Rigidbody>().constraints);
     }
 
     [Fact]
