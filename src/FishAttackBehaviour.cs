@@ -39,7 +39,7 @@ public class FishAttackBehaviour : MonoBehaviour
     public GameObject raineffact;
     bool canEnableSoundOnSurface;
     bool tmp;
-    bool tmp_;
+    bool canCaptureBoat;
     public GameObject spawnEnemyOnBoat;
     public GameObject bodyParts;
     public GameObject pointToBeBody;
@@ -157,7 +157,7 @@ public class FishAttackBehaviour : MonoBehaviour
         if (other.gameObject.tag == "Boat")
         {
             // Arms the one-time boat capture handled in OnTriggerStay.
-            tmp_ = true;
+            canCaptureBoat = true;
             print("tmp: true");
         }
        
@@ -222,17 +222,17 @@ public class FishAttackBehaviour : MonoBehaviour
     void OnTriggerStay(Collider other)
     {
 
-        // A boat is only captured while the attack animation flag is set; tmp_ makes the snap to
-        // the player and crew spawn happen once per entry.
+        // A boat is only captured while the attack animation flag is set; canCaptureBoat makes the
+        // snap to the player and crew spawn happen once per entry.
         if(other.gameObject.tag == "Boat")
         {
             print(other.gameObject.name);
                    if(My_AnimationHandler.isAttackTrue)
                          {
                        
-                              if(tmp_)
+                              if(canCaptureBoat)
                                 {
-                                    tmp_=false;
+                                    canCaptureBoat=false;
                                     other.gameObject.GetComponent<BoxCollider>().isTrigger=false;
                                  other.gameObject.transform.position=new Vector3(transform.position.x, transform.position.y , transform.position.z);
                                 
