@@ -32,7 +32,7 @@ public class FishAttackBehaviour : MonoBehaviour
     float y_posForJump;
     bool isJumpTrue;
     My_AnimationHandler my_anim;
-    private Rigidbody PrevRig;
+    private Rigidbody rigBody;
     Pause pause;
     LevelsTargetHandler lvlsTarget;
     SoundController soundController;
@@ -55,10 +55,10 @@ public class FishAttackBehaviour : MonoBehaviour
             soundController.InGamePlay();
         }
 
-        PrevRig = GetComponent<Rigidbody>();
+        rigBody = GetComponent<Rigidbody>();
         // Joystick reads the rigidbody through a static field, so it must be assigned before any
         // input arrives.
-        Joystick.rigBody = PrevRig;
+        Joystick.rigBody = rigBody;
         pause = FindObjectOfType<Pause>();
     }
     void Start()
@@ -120,14 +120,14 @@ public class FishAttackBehaviour : MonoBehaviour
         {
             // Movement needs Y unfrozen each frame because release handlers freeze all axes for
             // half a second.
-            PrevRig.constraints &= ~RigidbodyConstraints.FreezePositionY;
+            rigBody.constraints &= ~RigidbodyConstraints.FreezePositionY;
             BTnDownPres();
         }
             
 
         if(isUp)
         {
-            PrevRig.constraints &= ~RigidbodyConstraints.FreezePositionY;
+            rigBody.constraints &= ~RigidbodyConstraints.FreezePositionY;
             BTnUpPres();
         }
            
@@ -472,7 +472,7 @@ public class FishAttackBehaviour : MonoBehaviour
 
     public void BTnDownPres()
     {
-        PrevRig.velocity = Vector3.down * 6;
+        rigBody.velocity = Vector3.down * 6;
     }
 
     public void BTnUpPres()
@@ -480,7 +480,7 @@ public class FishAttackBehaviour : MonoBehaviour
         // Slightly above the 83.65 surface line, so upward speed stops just past the surface.
         if(gameObject.transform.position.y<=83.75f)
         {
-            PrevRig.velocity = Vector3.up * 6;
+            rigBody.velocity = Vector3.up * 6;
             print("up2");
         }
         
@@ -502,10 +502,10 @@ public class FishAttackBehaviour : MonoBehaviour
     {
         // Freezing everything for 0.5 s after a button release kills leftover velocity; afterwards
         // only Y position and Y rotation stay free.
-        PrevRig.constraints = RigidbodyConstraints.FreezeAll;
+        rigBody.constraints = RigidbodyConstraints.FreezeAll;
 
              yield return new WaitForSeconds(0.5f);
-        PrevRig.constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
+        rigBody.constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
     }
 
     public void IsUpBtnDown()
@@ -540,23 +540,23 @@ public class FishAttackBehaviour : MonoBehaviour
     // The starting height is stored so the fish lands exactly where it left the water.
     y_posForJump=gameObject.gameObject.transform.position.y;
     pause.jumpBtn.SetActive(false);
-    PrevRig.constraints &= ~RigidbodyConstraints.FreezePositionY;
+    rigBody.constraints &= ~RigidbodyConstraints.FreezePositionY;
      // This overwrites the line above, leaving only rotation frozen so the body can arc under
      // gravity.
-     PrevRig.constraints=RigidbodyConstraints.FreezeRotation;
+     rigBody.constraints=RigidbodyConstraints.FreezeRotation;
     gameObject.gameObject.GetComponent<Rigidbody>().useGravity=true;
     gameObject.gameObject.GetComponent<Rigidbody>().velocity = Vector3.up * 10f;
     // 1.95 s roughly matches the flight of a launch at 10 units per second under gravity.
     yield return new WaitForSeconds(1.95f);
     gameObject.gameObject.GetComponent<Rigidbody>().useGravity=false;
-    PrevRig.constraints= RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
+    rigBody.constraints= RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
     gameObject.gameObject.transform.position=new Vector3(gameObject.gameObject.transform.position.x,y_posForJump,gameObject.gameObject.transform.position.z);
     pause.JumpBTnEnable();
     pause.jumpBtn.SetActive(true);
     // Y stays frozen for 0.1 s after the snap back so the restored height is not disturbed before
     // movement resumes with the same constraints a button release leaves.
     yield return new WaitForSeconds(0.1f);
-    PrevRig.constraints &= ~RigidbodyConstraints.FreezePositionY;
+    rigBody.constraints &= ~RigidbodyConstraints.FreezePositionY;
     print("after:"+gameObject.gameObject.transform.position.y);
     }
 }
