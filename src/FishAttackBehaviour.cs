@@ -177,9 +177,9 @@ public class FishAttackBehaviour : MonoBehaviour
       if (other.gameObject.tag == "Pre" && isBoostUp)
         {
             other.gameObject.SetActive(false);
-            int Score__ = UnityEngine.Random.Range(10, 20);
-            pause.OnKillGivenScore_Txt(Score__);
-            lvlsTarget.EnemyDieText_Gen(Score__);
+            int score = UnityEngine.Random.Range(10, 20);
+            pause.OnKillGivenScore_Txt(score);
+            lvlsTarget.EnemyDieText_Gen(score);
         }
         else if (other.gameObject.tag == "Public")
         {
@@ -362,9 +362,9 @@ public class FishAttackBehaviour : MonoBehaviour
         Object.Instantiate(bodyParts, pointToBeBody.transform.position, pointToBeBody.transform.rotation);
         Object.Destroy(obj.gameObject);
         My_AnimationHandler.isSmallAttackTrue = false;
-        int Score__ = UnityEngine.Random.Range(10, 20);
-        pause.OnKillGivenScore_Txt(Score__);
-        lvlsTarget.EnemyDieText_Gen(Score__);
+        int score = UnityEngine.Random.Range(10, 20);
+        pause.OnKillGivenScore_Txt(score);
+        lvlsTarget.EnemyDieText_Gen(score);
     }
 
     IEnumerator attacAnim(GameObject obj)
@@ -393,9 +393,9 @@ public class FishAttackBehaviour : MonoBehaviour
             }
             bloodParticle.SetActive(false);
             My_AnimationHandler.isSmallAttackTrue = false;
-            int Score__ = UnityEngine.Random.Range(10, 20);
-            pause.OnKillGivenScore_Txt(Score__);
-            lvlsTarget.EnemyDieText_Gen(Score__);
+            int score = UnityEngine.Random.Range(10, 20);
+            pause.OnKillGivenScore_Txt(score);
+            lvlsTarget.EnemyDieText_Gen(score);
         }
         else
         {
@@ -416,9 +416,9 @@ public class FishAttackBehaviour : MonoBehaviour
             }
             bloodParticle.SetActive(false);
             My_AnimationHandler.isSmallAttackTrue = false;
-            int Score__ = UnityEngine.Random.Range(10, 20);
-            pause.OnKillGivenScore_Txt(Score__);
-            lvlsTarget.EnemyDieText_Gen(Score__);
+            int score = UnityEngine.Random.Range(10, 20);
+            pause.OnKillGivenScore_Txt(score);
+            lvlsTarget.EnemyDieText_Gen(score);
         }
     }
 
