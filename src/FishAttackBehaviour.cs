@@ -241,7 +241,7 @@ public class FishAttackBehaviour : MonoBehaviour
                                                    // Child 1 of the boat marks where the crew spawns;
                                                    // it is hidden afterwards so the boat can spawn crew
                                                    // only once.
-                                                   GameObject men=Instantiate(spawnEnemyOnBoat,other.gameObject.transform.GetChild(1).gameObject.transform.position,other.gameObject.transform.GetChild(1).gameObject.transform.rotation);
+                                                   GameObject men=Instantiate(spawnEnemyOnBoat,other.gameObject.transform.GetChild(1).position,other.gameObject.transform.GetChild(1).rotation);
                                                   
                                                   men.transform.position=new Vector3(men.transform.position.x,men.transform.position.y-5,men.transform.position.z);
                                                    print("Tmp2");
@@ -348,8 +348,8 @@ public class FishAttackBehaviour : MonoBehaviour
 
     IEnumerator people(GameObject obj)
     {
-        print(obj.gameObject.tag);
-        obj.gameObject.GetComponent<splineMove>().Stop();
+        print(obj.tag);
+        obj.GetComponent<splineMove>().Stop();
         My_AnimationHandler.isSmallAttackTrue = true;
         obj.transform.parent = playerMouth.transform;
        
@@ -360,7 +360,7 @@ public class FishAttackBehaviour : MonoBehaviour
 
         yield return new WaitForSeconds(1);
         Object.Instantiate(bodyParts, pointToBeBody.transform.position, pointToBeBody.transform.rotation);
-        Object.Destroy(obj.gameObject);
+        Object.Destroy(obj);
         My_AnimationHandler.isSmallAttackTrue = false;
         int score = UnityEngine.Random.Range(10, 20);
         pause.OnKillGivenScore_Txt(score);
@@ -538,25 +538,25 @@ public class FishAttackBehaviour : MonoBehaviour
      isJumpTrue=false;
     pause.JumpBTnDisable();
     // The starting height is stored so the fish lands exactly where it left the water.
-    y_posForJump=gameObject.gameObject.transform.position.y;
+    y_posForJump=gameObject.transform.position.y;
     pause.jumpBtn.SetActive(false);
     rigBody.constraints &= ~RigidbodyConstraints.FreezePositionY;
      // This overwrites the line above, leaving only rotation frozen so the body can arc under
      // gravity.
      rigBody.constraints=RigidbodyConstraints.FreezeRotation;
-    gameObject.gameObject.GetComponent<Rigidbody>().useGravity=true;
-    gameObject.gameObject.GetComponent<Rigidbody>().velocity = Vector3.up * 10f;
+    gameObject.GetComponent<Rigidbody>().useGravity=true;
+    gameObject.GetComponent<Rigidbody>().velocity = Vector3.up * 10f;
     // 1.95 s roughly matches the flight of a launch at 10 units per second under gravity.
     yield return new WaitForSeconds(1.95f);
-    gameObject.gameObject.GetComponent<Rigidbody>().useGravity=false;
+    gameObject.GetComponent<Rigidbody>().useGravity=false;
     rigBody.constraints= RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
-    gameObject.gameObject.transform.position=new Vector3(gameObject.gameObject.transform.position.x,y_posForJump,gameObject.gameObject.transform.position.z);
+    gameObject.transform.position=new Vector3(gameObject.transform.position.x,y_posForJump,gameObject.transform.position.z);
     pause.JumpBTnEnable();
     pause.jumpBtn.SetActive(true);
     // Y stays frozen for 0.1 s after the snap back so the restored height is not disturbed before
     // movement resumes with the same constraints a button release leaves.
     yield return new WaitForSeconds(0.1f);
     rigBody.constraints &= ~RigidbodyConstraints.FreezePositionY;
-    print("after:"+gameObject.gameObject.transform.position.y);
+    print("after:"+gameObject.transform.position.y);
     }
 }
