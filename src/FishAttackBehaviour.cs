@@ -459,7 +459,6 @@ public class FishAttackBehaviour : MonoBehaviour
 
     IEnumerator bloodSplash()
     {
-        Pause pause = FindObjectOfType<Pause>();
         pause.bloodSplashImg.SetActive(true);
         yield return new WaitForSeconds(0.5f);
         pause.bloodSplashImg.SetActive(false);
